@@ -12,3 +12,11 @@ public enum FormationType
     SPEAR,
     PIGSHEAD
 }
+
+public class Formation : MonoBehaviour
+{
+    public Rigidbody2D rb;
+    public Selector selector;
+
+    void Start() => rb = GetComponent<Rigidbody2D>();
+}
