@@ -1,0 +1,2 @@
+// Stand-in for the sprite outline, a renderer effect.
+public class SpriteOutline : UnityEngine.MonoBehaviour { }
