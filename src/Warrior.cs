@@ -100,7 +100,7 @@ public class Warrior : MonoBehaviour
 
     private void OnTriggerStay2D(Collider2D collision)
     {
-        if (collision.tag != "Warrior") return;
+        if (collision.tag != "Warrior" || HP == 1337) return;
         Warrior warrior = collision.GetComponent<Warrior>();
 
         if (warrior.army != this.army)

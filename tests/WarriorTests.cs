@@ -37,11 +37,11 @@ public class WarriorTests : IDisposable
         var warriors = new[] { Standing(DWARF, 0), Standing(GOBLIN, 0.5f), Standing(DWARF, -0.5f), Standing(GOBLIN, -1) };
         var goblin = warriors[1];
         warriors[3].gameObject.tag = "Untagged";
-        goblin.HP = warriors[2].HP = 10;
+        goblin.HP = 10;
         Step(0.1f);
-        Assert.Equal(new[] { 80f, 1337, 1337, 100 }, warriors.Select(w => w.HP));
-        Assert.Equal((1, true), (formation.selector.enemiesKilled, goblin.GetComponent<AudioSource>().isPlaying));
+        Assert.Equal(new[] { 100f, 1337, 80, 100 }, warriors.Select(w => w.HP));
         Step(0.9f);
+        Assert.Equal((1, true), (formation.selector.enemiesKilled, warriors[2].GetComponent<AudioSource>().isPlaying));
         Assert.Equal((1337f, true), (goblin.HP, (bool)goblin.gameObject));
         Step(0.2f);
         Assert.False(goblin.gameObject);
