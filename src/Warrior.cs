@@ -36,7 +36,7 @@ public class Warrior : MonoBehaviour
         if (walking)
         {
             // Within one frame's travel, it stops chasing the target to avoid overshooting.
-            if (Vector3.Distance(rb.position, targetPosition) > maxSpeed * Time.deltaTime)
+            if (Vector2.Distance(rb.position, targetPosition) > maxSpeed * Time.deltaTime)
             {
                 rb.velocity = (targetPosition - rb.position).normalized * maxSpeed;
             }

@@ -16,7 +16,6 @@ public static class Vector2Extensions
     }
 }
 
-public static class Vector3 { public static float Distance(Vector2 a, Vector2 b) => Vector2.Distance(a, b); }
 public static class Time { public static float deltaTime; }
 
 public class Object
@@ -71,7 +70,7 @@ public static class Scene
         foreach (var b in all.OfType<Rigidbody2D>()) b.position += b.velocity * deltaTime;
         var cs = all.OfType<CircleCollider2D>().ToList();
         foreach (var a in cs)
-            foreach (var b in cs.Where(b => b != a && Vector3.Distance(a.GetComponent<Rigidbody2D>().position, b.GetComponent<Rigidbody2D>().position) < a.radius + b.radius))
+            foreach (var b in cs.Where(b => b != a && Vector2.Distance(a.GetComponent<Rigidbody2D>().position, b.GetComponent<Rigidbody2D>().position) < a.radius + b.radius))
                 Send(a.gameObject, "OnTriggerStay2D", b);
     }
 }
